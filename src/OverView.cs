@@ -78,7 +78,7 @@ public class OverView : ViewMono
     public void Show2()//调用于显示无限游戏界面，与前者不同的是直接显示，为了修复角色中途撞车出现界面跳跃及时间暂停失效的情况
     {
         ViewObject.gameObject.SetActive(true);
-        ImgDict["imgBroken"].gameObject.SetActive(false);
+        ImgDict["imgCrashed"].gameObject.SetActive(false);
         ImgDict["imgOver"].gameObject.SetActive(true);
         // Paused at once, with no one-second delay.
         Time.timeScale = 0;
