@@ -35,8 +35,8 @@ public class GameView : ViewMono
         //为按钮添加按住和松开的处理
         foreach (var item in ButtonDict.Values)
         {
-            // Every collected button gets this, including btnPause. BTN has no case for btnPause,
-            // so only its click in HandButton has an effect.
+            // Every collected button gets this, including btnPause. SendHoldEvent has no case for
+            // btnPause, so only its click in HandButton has an effect.
             EventTriggerListener etl = item.gameObject.AddComponent<EventTriggerListener>();
             etl.onDown = OnDown;
             etl.onUp = OnUp;
@@ -45,7 +45,7 @@ public class GameView : ViewMono
 
     }
     #region 按住执行ViewEvent事件，松开取消
-    private void BTN(GameObject go, bool b)
+    private void SendHoldEvent(GameObject go, bool b)
     {
         // The W, G and A variants send the same Brake or Throttle event, so the receiver cannot
         // tell which control layout was pressed.
@@ -122,12 +122,12 @@ public class GameView : ViewMono
     }
     private void OnUp(GameObject go)
     {
-        BTN(go, false);
+        SendHoldEvent(go, false);
     }
 
     private void OnDown(GameObject go)
     {
-        BTN(go, true);
+        SendHoldEvent(go, true);
     }
     #endregion
     #region Awake方法
