@@ -151,7 +151,7 @@ public class GameViewPresenter : PresenterMono<GameView>
         }
         else
         {
-            over.Show2();
+            over.ShowAtOnce();
         }
         over.UpdateOverInfo(GameModel.Score, earned, GameModel.TypeScore[GameModel.Type], GameModel.Distance, Miss, GameModel.HighTotal);
     }

@@ -75,7 +75,7 @@ public class OverView : ViewMono
         // Freezes the game behind the result screen until something sets timeScale back.
         Time.timeScale = 0;
     }
-    public void Show2()//调用于显示无限游戏界面，与前者不同的是直接显示，为了修复角色中途撞车出现界面跳跃及时间暂停失效的情况
+    public void ShowAtOnce()//调用于显示无限游戏界面，与前者不同的是直接显示，为了修复角色中途撞车出现界面跳跃及时间暂停失效的情况
     {
         ViewObject.gameObject.SetActive(true);
         ImgDict["imgCrashed"].gameObject.SetActive(false);
